@@ -281,6 +281,7 @@ namespace TorvaRix
 		public TorvaRix.vCalendar vCalendar;
 		public TorvaRix.Call Call;
 		public TorvaRix.USSD USSD;
+		public TorvaRix.Queue Queue;
 
 		/// <summary>
 		/// Enable or disable exceptions
@@ -660,6 +661,10 @@ namespace TorvaRix
 			{
 				USSD		= new TorvaRix.USSD();
 			}
+			if(Queue == null)
+			{
+				Queue		= new TorvaRix.Queue();
+			}
 			if(tTimerCheckEvent == null)
 			{
 				// Polls every 10 ms on a thread-pool thread, so event handlers run off the UI
@@ -709,6 +714,10 @@ namespace TorvaRix
 			if(USSD == null)
 			{
 				USSD		= new TorvaRix.USSD();
+			}
+			if(Queue == null)
+			{
+				Queue		= new TorvaRix.Queue();
 			}
 			if(tTimerCheckEvent == null)
 			{

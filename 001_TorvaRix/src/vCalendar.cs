@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Runtime.InteropServices;
-using KylixSMS;
+using static TorvaRix.TalreRel;
 
 namespace TorvaRix
 {
@@ -9,7 +9,7 @@ namespace TorvaRix
 	/// Wraps the native vCalendar functions. Fields are staged in managed code and pushed only when
 	/// Send or SendToQueue runs.
 	/// </summary>
-	public class vCalendar : KylixBase
+	public class vCalendar : GarnovelBase
 	{
 		/// <summary>
 		/// Delegate signatures must match the native exports. Strings cross as wide pointers, and
@@ -53,7 +53,7 @@ namespace TorvaRix
 		internal vCalendar()
 			: base()
 		{
-			EventType = enumvCalendarType.vCalendarNormal;
+			EventType = enumvCalendarType.Meeting;
 			EnableAlarm = true;
 			Summary = "";
 			Descripition = "";
@@ -94,13 +94,13 @@ namespace TorvaRix
 				// The event type enum is passed as its integer value, so the native numbering must
 				// match the enum.
 				Err = fSetvCalendarInfo(Summary, Descripition, Location, Attach, (int)EventType);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCalendarTime(strbStartTime.ToString(), strbEndTime.ToString());
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCalendarExtension(Extersion);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				// The alarm time is sent even when the alarm is disabled. The flag is 1 for on and
 				// 0 for off, and the status of this call becomes the method result.
@@ -113,7 +113,7 @@ namespace TorvaRix
 			catch (Exception ex)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCalendar.SetvCalendarItems()\r\r" + ex.Message);
+					throw new GarnovelException("Exception : vCalendar.SetvCalendarItems()\r\r" + ex.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -127,7 +127,7 @@ namespace TorvaRix
 			try
 			{
 				Err = fClearvCalendar();
-				EventType = enumvCalendarType.vCalendarNormal;
+				EventType = enumvCalendarType.Meeting;
 				EnableAlarm = true;
 				Summary = "";
 				Descripition = "";
@@ -142,7 +142,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCalendar.Clear()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCalendar.Clear()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -160,7 +160,7 @@ namespace TorvaRix
 			try
 			{
 				Err = SetvCalendarItems();
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSendvCalendar(Recipients,out ReferenceID);
 				return Err;
@@ -168,7 +168,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCalendar.Send()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCalendar.Send()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -183,7 +183,7 @@ namespace TorvaRix
 			try
 			{
 				Err = SetvCalendarItems();
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSendvCalendarToQueue(Recipients,(int)Priority,out UniqueID);
 				return Err;
@@ -191,7 +191,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCalendar.SendToQueue()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCalendar.SendToQueue()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -211,7 +211,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCalendar.SendFile()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCalendar.SendFile()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -231,7 +231,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCalendar.SendFileToQueue()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCalendar.SendFileToQueue()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}

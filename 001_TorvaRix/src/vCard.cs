@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using KylixSMS;
+using static TorvaRix.TalreRel;
 
 namespace TorvaRix
 {
@@ -8,7 +8,7 @@ namespace TorvaRix
 	/// Wraps the native vCard functions. The public fields are only staged here and are pushed to
 	/// the native side on each Send or SendToQueue call, never when they are assigned.
 	/// </summary>
-	public class vCard:KylixBase
+	public class vCard:GarnovelBase
 	{
 		/// <summary>
 		/// Delegate signatures must match the native exports exactly. Every string crosses as a
@@ -149,46 +149,46 @@ namespace TorvaRix
 
 		/// <summary>
 		/// Pushes every staged field to the native vCard in a fixed order and stops at the first
-		/// setter that does not return ERR_NOERROR. The setters before that point have already been
+		/// setter that does not return ERR_NONE. The setters before that point have already been
 		/// applied, so a failure can leave the native card partly updated.
 		/// </summary>
 		private enumError SetvCardItems()
 		{
 			try {
 				Err = fSetvCardName(FirstName, LastName, NickName);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCardEmails(Email, EmailBiz, EmailPersonal);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCardURLs(URL, URLBiz, URLPersonal);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCardJobInfo(Company, JobTitle, Occupation, Note);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				// The first argument selects the number group: 1 is the general set, 2 the
 				// business set and 3 the home set. Only the third group takes its mobile from
 				// MobilePersonal instead of a Home-named field.
 				Err = fSetvCardNumbers(1, Phone, Mobile, Fax);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCardNumbers(2, PhoneBiz, MobileBiz, FaxBiz);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCardNumbers(3, PhoneHome, MobilePersonal, FaxHome);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				// Same 1/2/3 grouping as the numbers. PrintFormat is shared by all three address
 				// groups.
 				Err = fSetvCardAddresses(1, Street, City, State, Country, ZipCode, PrintFormat);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCardAddresses(2, StreetCompany, CityCompany, StateCompany, CountryCompany, ZipCodeCompany, PrintFormat);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSetvCardAddresses(3, StreetHome, CityHome, StateHome, CountryHome, ZipCodepHome, PrintFormat);
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				// The extension is set last, and its status becomes the result of the whole
 				// method.
@@ -198,7 +198,7 @@ namespace TorvaRix
 				// With EnableExceptions off, the exception is swallowed and the caller gets
 				// ERR_UNKNOWN instead.
 				if(EnableExceptions)
-					throw new KylixException("Exception : vCard.SetvCardItems()\r\r"+ex.Message);
+					throw new GarnovelException("Exception : vCard.SetvCardItems()\r\r"+ex.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -255,7 +255,7 @@ namespace TorvaRix
 			} catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCard.Clear()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCard.Clear()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -275,7 +275,7 @@ namespace TorvaRix
 				// Fields are pushed on every send, so changes since the last send always go out. A
 				// staging error is returned and nothing is sent.
 				Err = SetvCardItems();
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSendvCard(Recipients,out ReferenceID);
 				return Err;
@@ -283,7 +283,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCard.Send()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCard.Send()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -299,7 +299,7 @@ namespace TorvaRix
 			try
 			{
 				Err = SetvCardItems();
-				if (Err != enumError.ERR_NOERROR)
+				if (Err != enumError.ERR_NONE)
 					return Err;
 				Err = fSendvCardToQueue(Recipients,(int)Priority,out UniqueID);
 				return Err;
@@ -307,7 +307,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCard.SendToQueue()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCard.SendToQueue()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -328,7 +328,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCard.SendFile()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCard.SendFile()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}
@@ -349,7 +349,7 @@ namespace TorvaRix
 			catch (Exception e)
 			{
 				if (EnableExceptions)
-					throw new KylixException("Exception : vCard.SendFileToQueue()\r\r" + e.Message);
+					throw new GarnovelException("Exception : vCard.SendFileToQueue()\r\r" + e.Message);
 			}
 			return enumError.ERR_UNKNOWN;
 		}

@@ -166,7 +166,7 @@ namespace KylixSMSDemo
             this.Status = new System.Windows.Forms.ColumnHeader();
             this.Time = new System.Windows.Forms.ColumnHeader();
             this.LongInfo = new System.Windows.Forms.ColumnHeader();
-            this.objKylix = new TorvaRix.KylixSMS(this.components);
+            this.objKylix = new TorvaRix.TalreRel(this.components);
             this.lstSMSList = new KylixSMSDemo.ListViewNF();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
@@ -1654,8 +1654,8 @@ namespace KylixSMSDemo
             // 
             this.objKylix.AutoDelNewReport = false;
             this.objKylix.AutoDelNewSMS = false;
-            this.objKylix.Baudrate = ((TorvaRix.KylixSMS.enumDevBaudrate)(115200));
-            this.objKylix.Coding = TorvaRix.KylixSMS.enumSMSCoding.smscUCS2_16BIT_HEX;
+            this.objKylix.Baudrate = ((TorvaRix.TalreRel.enumDevBaudrate)(115200));
+            this.objKylix.Coding = TorvaRix.TalreRel.enumSMSCoding.Unicode;
             this.objKylix.DeliveryReport = true;
             this.objKylix.EnableExceptions = true;
             this.objKylix.EnableLog = true;
@@ -1666,7 +1666,7 @@ namespace KylixSMSDemo
             this.objKylix.LongSMS = true;
             this.objKylix.PINCode = "1234";
             this.objKylix.Port = "COM3";
-            this.objKylix.Protocol = TorvaRix.KylixSMS.enumDevProtocol.ATCmd;
+            this.objKylix.Protocol = TorvaRix.TalreRel.enumDevProtocol.AT_Command;
             this.objKylix.RejectIncomingCall = false;
             this.objKylix.SendInterval = 1;
             this.objKylix.SendRetryTimes = 0;
@@ -1674,12 +1674,12 @@ namespace KylixSMSDemo
             this.objKylix.ShowErrorMsg = true;
             this.objKylix.SMSCForSending = "";
             this.objKylix.SplitFormat = "(#1/#2)#TEXT";
-            this.objKylix.Validity = TorvaRix.KylixSMS.enumSMSValidity.svOneDay;
-            this.objKylix.SMSReceived += new TorvaRix.KylixSMS.SMSReceivedEventHandler(this.objKylix_SMSReceived);
-            this.objKylix.SMSDelivered += new TorvaRix.KylixSMS.SMSDeliveredEventHandler(this.objKylix_SMSDelivered);
-            this.objKylix.SMSSent += new TorvaRix.KylixSMS.SMSSentEventHandler(this.objKylix_SMSSent);
-            this.objKylix.SMSRead += new TorvaRix.KylixSMS.SMSReadEventHandler(this.objKylix_SMSRead);
-            this.objKylix.IncomingCall += new TorvaRix.KylixSMS.IncomingCallEventHandler(this.objKylix_IncomingCall);
+            this.objKylix.Validity = TorvaRix.TalreRel.enumSMSValidity.One_Day;
+            this.objKylix.SMSReceived += new TorvaRix.TalreRel.SMSReceivedEventHandler(this.objKylix_SMSReceived);
+            this.objKylix.SMSDelivered += new TorvaRix.TalreRel.SMSDeliveredEventHandler(this.objKylix_SMSDelivered);
+            this.objKylix.SMSSent += new TorvaRix.TalreRel.SMSSentEventHandler(this.objKylix_SMSSent);
+            this.objKylix.SMSRead += new TorvaRix.TalreRel.SMSReadEventHandler(this.objKylix_SMSRead);
+            this.objKylix.IncomingCall += new TorvaRix.TalreRel.IncomingCallEventHandler(this.objKylix_IncomingCall);
             // 
             // lstSMSList
             // 

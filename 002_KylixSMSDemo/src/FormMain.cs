@@ -3,6 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using TorvaRix;
+using KylixSMS = TorvaRix.TalreRel;
+using KylixMsg = TorvaRix.GarnovelMsg;
+using KylixException = TorvaRix.GarnovelException;
 
 namespace KylixSMSDemo
 {
@@ -271,7 +274,7 @@ namespace KylixSMSDemo
             // The wait box is created before try so the success path and both catch blocks can
             // close it.
             KylixMsg km = new KylixMsg("Searching for devices, please wait a few seconds...",
-                this.strAppTitle, KylixMsg.enumMsgType.Wait);
+                this.strAppTitle, KylixMsg.enumMsgType.Information);
             try
             {
                 // Message texts in this form use "\r" as the line break.
@@ -284,7 +287,7 @@ namespace KylixSMSDemo
                     objKylix.Device.SearchComPort(i, out strCOMn, out strCOMfriendlyName, true);
                     if(strCOMn.Length>0)
 					{
-                        objKylix.Device.DetectDevice(strCOMn, out strDevManufac, out strDevModel, out strDevIMEI, out devProtocol, KylixSMS.enumSearchLevel.Full);
+                        objKylix.Device.DetectDevice(strCOMn, out strDevManufac, out strDevModel, out strDevIMEI, out devProtocol, KylixSMS.enumSearchLevel.OwnNumber);
                         // A port with an empty manufacturer is listed with its friendly name;
                         // otherwise the manufacturer follows the port name.
                         if (strDevManufac.Length == 0)
@@ -336,7 +339,7 @@ namespace KylixSMSDemo
 		/// </summary>
 		private void btnConnect_Click(object sender, EventArgs e)
 		{
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
 
             KylixMsg km;
             String strInfo;
@@ -354,7 +357,7 @@ namespace KylixSMSDemo
 
             // Built before try so the catch blocks can close it.
             km = new KylixMsg(strInfo,
-                this.strAppTitle, KylixMsg.enumMsgType.Wait);
+                this.strAppTitle, KylixMsg.enumMsgType.Information);
             try
 			{
                 this.GetSMSProperties();
@@ -378,7 +381,7 @@ namespace KylixSMSDemo
 			    objKylix.Baudrate =(KylixSMS.enumDevBaudrate) Convert.ToInt32(cmbBaudrate.SelectedItem.ToString());
 			    rc = objKylix.Device.Connect();
                 km.Close();
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Unable connect to \"" + objKylix.Port.ToString() + "\"\r\r"
                         + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -402,7 +405,7 @@ namespace KylixSMSDemo
                         + objKylix.Device.Model
                         + "\" has been connected successfully. \r\rClick \"Read Folder SMS\" button to read all messages.";
                     // km now holds an OK-type notice, which is left for the user to dismiss.
-                    km = new KylixMsg(strInfo, strAppTitle, KylixMsg.enumMsgType.OK);
+                    km = new KylixMsg(strInfo, strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
             }
             catch (KylixException kx)
@@ -441,7 +444,7 @@ namespace KylixSMSDemo
 			    // not leave them disabled.
 			    this.EnablueButtons();
 			    objKylix.Device.Disconnect();
-			    new KylixMsg("Device has been disconnected.", this.strAppTitle, KylixMsg.enumMsgType.OK);
+			    new KylixMsg("Device has been disconnected.", this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
 	    		txtManufacture.Text = "";
 			    txtModel.Text="";
 			    txtIMEI.Text="";
@@ -482,12 +485,12 @@ namespace KylixSMSDemo
         /// </summary>
         private void txtManufacture_DoubleClick(object sender, System.EventArgs e)
         {
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             Int32 t_nBatteryChargeLevel;
             String t_strNetwork;
             DateTime SIMResetTime;
 
-            KylixMsg km = new KylixMsg("Reading device information, please wait for few seconds...", this.strAppTitle, KylixMsg.enumMsgType.Wait);
+            KylixMsg km = new KylixMsg("Reading device information, please wait for few seconds...", this.strAppTitle, KylixMsg.enumMsgType.Information);
             try
             {
                 txtModel.Text = objKylix.Device.Model;
@@ -520,7 +523,7 @@ namespace KylixSMSDemo
                 rc = objKylix.Device.GetSIMSent(out t_nBatteryChargeLevel, out SIMResetTime);
                 // The SIM sent count and reset time are updated only on Success; otherwise the
                 // boxes keep their previous text.
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     txtSIMSent.Text = t_nBatteryChargeLevel.ToString();
                     txtSIMSent.Update();
@@ -569,7 +572,7 @@ namespace KylixSMSDemo
 
         private void btnReadFolderSMS_Click(object sender, System.EventArgs e)
         {
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             int nFolderIndex = 0;
             try
             {
@@ -580,13 +583,13 @@ namespace KylixSMSDemo
                 nFolderIndex = cmbSMSFolders.SelectedIndex + 1;
                 // No rows are added here. They come in through objKylix_SMSRead.
                 rc = objKylix.SMS.ReadAllSMS(nFolderIndex);
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     // The progress box is kept in a field so objKylix_SMSRead can close it after
                     // the last message, and btnDisconnect_Click can close it if the device goes
                     // away first.
                     kmReadingMsg = new KylixMsg("Reading messages from \"" + cmbSMSFolders.SelectedItem.ToString()
-                        + "\" folder.\r\rPlease wait a few seconds...", "Reading SMS", KylixMsg.enumMsgType.Wait);
+                        + "\" folder.\r\rPlease wait a few seconds...", "Reading SMS", KylixMsg.enumMsgType.Information);
                 }
                 else
                 {
@@ -636,9 +639,9 @@ namespace KylixSMSDemo
 		private void btnSendSMS_Click(object sender, System.EventArgs e)
 		{
 			Int32 t_nSMSReference=0;
-			KylixSMS.enumError rc=KylixSMS.enumError.Success;
+			KylixSMS.enumError rc=KylixSMS.enumError.ERR_NONE;
             KylixMsg km = new KylixMsg("Sending messages, please wait a few seconds...",
-                this.strAppTitle, KylixMsg.enumMsgType.Wait);
+                this.strAppTitle, KylixMsg.enumMsgType.Information);
             try
 			{
 				GetSMSProperties();
@@ -654,11 +657,11 @@ namespace KylixSMSDemo
                     rc = objKylix.SMS.SendSMS(txtSMSRecipients.Text, txtSMSText.Text, out t_nSMSReference);
                 }
                 km.Close();
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     km = new KylixMsg("Message sent to \"" + txtSMSRecipients.Text
                         + "\" has been submitted to network successfully.\r\rReference ID: " + t_nSMSReference.ToString(),
-                        this.strAppTitle, KylixMsg.enumMsgType.OK);
+                        this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
                 else
                 {
@@ -689,7 +692,7 @@ namespace KylixSMSDemo
 		private void btnSendSMSToQueue_Click(object sender, System.EventArgs e)
 		{
 			Int32 t_nSMSReference=0;
-			KylixSMS.enumError rc=KylixSMS.enumError.Success;
+			KylixSMS.enumError rc=KylixSMS.enumError.ERR_NONE;
             try
             {
                 GetSMSProperties();
@@ -704,11 +707,11 @@ namespace KylixSMSDemo
 					rc = objKylix.SMS.SendSMSToQueue(txtSMSRecipients.Text, txtSMSText.Text, KylixSMS.enumSMSPriority.Normal, out t_nSMSReference);
 				}
 
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     new KylixMsg("Message sent to \"" + txtSMSRecipients.Text
                         + "\" has been appended to queue successfully.\r\rUnique ID : " + t_nSMSReference.ToString(),
-                        this.strAppTitle, KylixMsg.enumMsgType.OK);
+                        this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
                 else
                 {
@@ -734,16 +737,16 @@ namespace KylixSMSDemo
 		private void btnSendSmartSMS_Click(object sender, System.EventArgs e)
 		{
 		    Int32 nSMSReference = 0;
-		    KylixSMS.enumError rc = KylixSMS.enumError.Success;
+		    KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             try
             {
                 GetSMSProperties();
                 rc = objKylix.SMS.SendSmartSMSToQueue(txtSMSRecipients.Text, txtSMSText.Text, Convert.ToInt16(txtSmartSMSPort.Text), KylixSMS.enumSMSPriority.Normal, out nSMSReference);
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     new KylixMsg("Smart SMS sent to \"" + txtSMSRecipients.Text
                         + "\" has been appended to queue successfully.\r\rUnique ID : "
-                        + nSMSReference.ToString(), strAppTitle, KylixMsg.enumMsgType.OK);
+                        + nSMSReference.ToString(), strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
                 else
                 {
@@ -802,10 +805,10 @@ namespace KylixSMSDemo
         /// </summary>
         private void btnSendvCard_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc=KylixSMS.enumError.Success;
+			KylixSMS.enumError rc=KylixSMS.enumError.ERR_NONE;
 			Int32 t_nSMSReference = 0;
 
-            KylixMsg km = new KylixMsg("Sending vCard, please wait a few seconds...", "Sending vCard", KylixMsg.enumMsgType.Wait);
+            KylixMsg km = new KylixMsg("Sending vCard, please wait a few seconds...", "Sending vCard", KylixMsg.enumMsgType.Information);
             try
             {
                 btnSendvCard.Text = "Sending";
@@ -814,7 +817,7 @@ namespace KylixSMSDemo
                 GetvCardProperties();
                 rc = objKylix.vCard.Send(txtvCardRecipients.Text, out t_nSMSReference);
                 km.Close();
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "vCard has been submitted to network successfully.\r\rReference ID : "
                         + t_nSMSReference.ToString(), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -840,18 +843,18 @@ namespace KylixSMSDemo
 
         private void btnSendvCardToQueue_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc=KylixSMS.enumError.Success;
+			KylixSMS.enumError rc=KylixSMS.enumError.ERR_NONE;
 			Int32 t_nSMSReference = 0;
             try
             {
                 GetSMSProperties();
                 GetvCardProperties();
                 rc = objKylix.vCard.SendToQueue(txtvCardRecipients.Text, KylixSMS.enumSMSPriority.Normal, out t_nSMSReference);
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     new KylixMsg("vCard has been appended to queue successfully.\r\rUnique ID : "
                         + t_nSMSReference.ToString(),
-                        this.strAppTitle, KylixMsg.enumMsgType.OK);
+                        this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
                 else
                 {
@@ -875,7 +878,7 @@ namespace KylixSMSDemo
         /// </summary>
         private void btnSendvCardFile_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc=KylixSMS.enumError.Success;
+			KylixSMS.enumError rc=KylixSMS.enumError.ERR_NONE;
 			Int32 t_nSMSReference = 0;
             try
             {
@@ -887,11 +890,11 @@ namespace KylixSMSDemo
                 {
                     GetSMSProperties();
                     rc = objKylix.vCard.SendFileToQueue(txtvCardRecipients.Text, opfvCard.FileName, KylixSMS.enumSMSPriority.Normal, out t_nSMSReference);
-                    if (rc == KylixSMS.enumError.Success)
+                    if (rc == KylixSMS.enumError.ERR_NONE)
                     {
                         new KylixMsg("vCard has been appended to queue successfully.\r\rUnique ID : "
                             + t_nSMSReference.ToString(),
-                            this.strAppTitle, KylixMsg.enumMsgType.OK);
+                            this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
                     }
                     else
                     {
@@ -921,7 +924,7 @@ namespace KylixSMSDemo
 		{
             try
             {
-                objKylix.vCalendar.EventType = KylixSMS.enumvCalendarType.vCalendar;
+                objKylix.vCalendar.EventType = KylixSMS.enumvCalendarType.Meeting;
                 objKylix.vCalendar.Summary = txtvCalSummary.Text;
                 objKylix.vCalendar.Location = txtvCalLoaction.Text;
                 objKylix.vCalendar.StartTime = DateTime.Parse(txtvCalStartTime.Text);
@@ -941,9 +944,9 @@ namespace KylixSMSDemo
 
         private void btnSendvCal_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc = KylixSMS.enumError.Success;
+			KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
 			Int32 t_nSMSReference = 0;
-            KylixMsg km = new KylixMsg("Sending vCalendar, please wait a few seconds...", "Sending vCalendar", KylixMsg.enumMsgType.Wait);
+            KylixMsg km = new KylixMsg("Sending vCalendar, please wait a few seconds...", "Sending vCalendar", KylixMsg.enumMsgType.Information);
             try
             {
                 btnSendvCal.Text = "Sending";
@@ -953,7 +956,7 @@ namespace KylixSMSDemo
                 GetvCalendarProperties();
                 rc = objKylix.vCalendar.Send(txtvCalRecipients.Text, out t_nSMSReference);
                 km.Close();
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "vCalendar has been submitted to network successfully.\r\rReference ID : "
                         + t_nSMSReference.ToString(), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -979,18 +982,18 @@ namespace KylixSMSDemo
 
         private void btnSendvCalToQueue_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc = KylixSMS.enumError.Success;
+			KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
 			Int32 t_nSMSReference = 0;
             try
             {
                 GetSMSProperties();
                 GetvCalendarProperties();
                 rc = objKylix.vCalendar.SendToQueue(txtvCalRecipients.Text, KylixSMS.enumSMSPriority.Normal, out t_nSMSReference);
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     new KylixMsg("vCarlendar has been appended to queue successfully.\r\rUnique ID : "
                         + t_nSMSReference.ToString(),
-                        this.strAppTitle, KylixMsg.enumMsgType.OK);
+                        this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
                 else
                 {
@@ -1014,7 +1017,7 @@ namespace KylixSMSDemo
         /// </summary>
         private void btnSendvCalFille_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc = KylixSMS.enumError.Success;
+			KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
 			Int32 t_nSMSReference = 0;
             try
             {
@@ -1025,11 +1028,11 @@ namespace KylixSMSDemo
                 {
                     GetSMSProperties();
                     rc = objKylix.vCalendar.SendFileToQueue(txtvCalRecipients.Text, opfvCalendar.FileName, KylixSMS.enumSMSPriority.Normal, out t_nSMSReference);
-                    if (rc == KylixSMS.enumError.Success)
+                    if (rc == KylixSMS.enumError.ERR_NONE)
                     {
                         new KylixMsg("vCarlendar has been appended to queue successfully.\r\rUnique ID : "
                             + t_nSMSReference.ToString(),
-                            this.strAppTitle, KylixMsg.enumMsgType.OK);
+                            this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
                     }
                     else
                     {
@@ -1051,10 +1054,10 @@ namespace KylixSMSDemo
         private void btnDeleteSMS_Click(object sender, System.EventArgs e)
         {
             KylixMsg km = new KylixMsg("Deleting messages, please wait a few seconds...",
-                this.strAppTitle, KylixMsg.enumMsgType.Wait);
+                this.strAppTitle, KylixMsg.enumMsgType.Information);
             try
             {
-                KylixSMS.enumError rc = KylixSMS.enumError.Success;
+                KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
                 btnDeleteSMS.Text = "Deleting...";
                 DisableButtons();
                 // Deletes locations 21 to 50 of the selected folder, the range named in the button
@@ -1062,7 +1065,7 @@ namespace KylixSMSDemo
                 // afterwards.
                 rc = objKylix.SMS.DeleteSMS(cmbSMSFolders.SelectedIndex + 1, 21, 50);
                 km.Close();
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Deleting messages failed!\r\r" + objKylix.GetErrInfo(rc), this.strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -1086,7 +1089,7 @@ namespace KylixSMSDemo
 		/// </summary>
 		private void btnGetFolders_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc = KylixSMS.enumError.Success;
+			KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             try
             {
 
@@ -1098,7 +1101,7 @@ namespace KylixSMSDemo
                     Int32 nTotalNumber;
 
                     rc = objKylix.SMS.GetSMSFolders(i, out strPath, out nStartPosition, out nFolderType, out nTotalNumber);
-                    if (rc == KylixSMS.enumError.Success)
+                    if (rc == KylixSMS.enumError.ERR_NONE)
                     {
                         // The old list is cleared only once folder 1 answers, so a failing first
                         // query keeps the previous entries.
@@ -1110,10 +1113,10 @@ namespace KylixSMSDemo
                     }
                     else
                     {
-                        // WM_CMS_INVALID_MEMORY_INDEX is taken as the end of the folder list and
+                        // ERR_INVALID_INDEX is taken as the end of the folder list and
                         // stops the loop without a message. Any other error is shown once and also
                         // stops it.
-                        if (rc == KylixSMS.enumError.WM_CMS_INVALID_MEMORY_INDEX)
+                        if (rc == KylixSMS.enumError.ERR_INVALID_INDEX)
                         {
                             break;
                         }
@@ -1140,12 +1143,12 @@ namespace KylixSMSDemo
 
 		private void btnSetSMSC_Click(object sender, System.EventArgs e)
 		{
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
 
             try
             {
                 rc = objKylix.Device.SetSMSCNumber(txtSMSCNumber.Text);
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Setting SMS center number failed!\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -1172,21 +1175,21 @@ namespace KylixSMSDemo
         /// </summary>
         private void txtTime_DoubleClick(object sender, System.EventArgs e)
         {
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             try
             {
                 // A double-click selects a word in a TextBox. Clearing the selection keeps the box
                 // from showing highlighted text after the action.
                 txtTime.SelectionLength=0;
                 rc = objKylix.Device.SyncTimeWithPC();
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Synchronize time failed!\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 DateTime ModuleTime;
                 rc = objKylix.Device.GetTime(out ModuleTime);
-                if (rc == KylixSMS.enumError.Success)
+                if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     txtTime.Text = ModuleTime.ToShortDateString() + " " + ModuleTime.ToShortTimeString();
                     MessageBox.Show(this, "Device time has been synchronized with computer!", strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1208,12 +1211,12 @@ namespace KylixSMSDemo
         /// </summary>
         private void txtOwnNumber_DoubleClick(object sender, EventArgs e)
         {
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             try
             {
                 txtOwnNumber.SelectionLength = 0;
                 rc = objKylix.Device.SetOwnNumber(txtOwnNumber.Text);
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Setting own number failed!\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -1237,7 +1240,7 @@ namespace KylixSMSDemo
         /// </summary>
         private void txtSIMResetTime_DoubleClick(object sender, System.EventArgs e)
         {
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             int nDummy = 0;
             try
             {
@@ -1250,7 +1253,7 @@ namespace KylixSMSDemo
                     ResetTime = DateTime.Parse(txtSIMResetTime.Text);
                 }
                 rc = objKylix.Device.ResetSIMSent(nDummy,ResetTime);
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Setting message send counter reset time failed!\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -1277,7 +1280,7 @@ namespace KylixSMSDemo
         /// </summary>
         private void txtSIMSent_DoubleClick(object sender, EventArgs e)
         {
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             try
             {
                 txtSIMSent.SelectionLength = 0;
@@ -1293,7 +1296,7 @@ namespace KylixSMSDemo
                     nCount = 0;
                 }
                 rc = objKylix.Device.ResetSIMSent(nCount,dummyDateTime);
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Setting message send counter failed!\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -1328,14 +1331,14 @@ namespace KylixSMSDemo
 
         private void btnDialCall_Click(object sender, System.EventArgs e)
 		{
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             KylixMsg km = new KylixMsg("Dialing voice call \"" + txtCallNumber.Text + "\"\r\rPlease wait a few seconds...",
-                "Dialing", KylixMsg.enumMsgType.Wait);
+                "Dialing", KylixMsg.enumMsgType.Information);
             try
             {
                 rc = objKylix.Call.DialCall(txtCallNumber.Text, 30);
                 km.Close();
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Dialing voice call failed.\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -1376,11 +1379,11 @@ namespace KylixSMSDemo
 
 		private void btnSendDTMF_Click(object sender, System.EventArgs e)
 		{
-            KylixSMS.enumError rc = KylixSMS.enumError.Success;
+            KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
             try
             {
                 rc = objKylix.Call.SendDTMF(txtDTMF.Text);
-                if (rc != KylixSMS.enumError.Success)
+                if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Sending DTMF tone failed.\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -1402,7 +1405,7 @@ namespace KylixSMSDemo
 		/// </summary>
 		private void btnDialUSSD_Click(object sender, System.EventArgs e)
 		{
-			KylixSMS.enumError rc=KylixSMS.enumError.Success;
+			KylixSMS.enumError rc=KylixSMS.enumError.ERR_NONE;
 			Int32 t_nRepeat=0;
 			String t_strUSSD;
 			String t_strUSSDResult;
@@ -1413,7 +1416,7 @@ namespace KylixSMSDemo
 			{
 			    t_strUSSD = txtUSSD.Text;
 			    rc = objKylix.USSD.SendUSSD(t_strUSSD, out t_strUSSDResult, out t_bGSMUSSDConn, 30);
-			    if (rc != KylixSMS.enumError.Success)
+			    if (rc != KylixSMS.enumError.ERR_NONE)
 			    {
 			        MessageBox.Show(this, "Sending USSD command failed.\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			        return;
@@ -1444,7 +1447,7 @@ namespace KylixSMSDemo
 			            break;
 			        }
 			        rc = objKylix.USSD.ReplyUSSD(objFormUSSD.txtReply.Text, out t_strUSSDResult, out t_bGSMUSSDConn, 15);
-			        if (rc != KylixSMS.enumError.Success)
+			        if (rc != KylixSMS.enumError.ERR_NONE)
 			        {
 			            MessageBox.Show(this, "Sending USSD command \"" + txtUSSD.Text + "\" failed!", strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			            break;
@@ -1474,7 +1477,7 @@ namespace KylixSMSDemo
             
             try
             {
-                KylixSMS.enumSMSCoding smsCodingChar = KylixSMS.enumSMSCoding.smscSMSC_DEF;
+                KylixSMS.enumSMSCoding smsCodingChar = KylixSMS.enumSMSCoding.GSM;
 
                 objKylix.SMS.CountSMSText(txtSMSText.Text, out t_nSMSTotal, out t_nCharLeft, out smsCodingChar);
                 lblSMSCoding.Text = t_nSMSTotal.ToString() + "," + t_nCharLeft.ToString() + "," + smsCodingChar.ToString();
@@ -1860,7 +1863,7 @@ namespace KylixSMSDemo
                     strMsg = String.Format("New message received.\r\rSender:"
                         + e.Number + "            Time:" + e.Time.ToShortDateString() + " " + e.Time.ToShortTimeString()
                         + "\rFolder:" + e.FolderName + "   Location:" + e.Location + "   Status:" + e.Status.ToString() + "\r\r" + e.Text);
-                    new KylixMsg(strMsg, strAppTitle, KylixMsg.enumMsgType.Tip);
+                    new KylixMsg(strMsg, strAppTitle, KylixMsg.enumMsgType.NewMessage);
                 }
             }
             catch (KylixException kx)
@@ -1890,7 +1893,7 @@ namespace KylixSMSDemo
                 else if (e.Delivered == KylixSMS.enumSMSDelivery.Delivered)
                 {
                     String strMsg = "Message sent to \"" + e.Number + "\" has been delivered successfully.\r\rReference ID: " + e.ReferenceID.ToString();
-                    new KylixMsg(strMsg, strAppTitle, KylixMsg.enumMsgType.OK);
+                    new KylixMsg(strMsg, strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
                 else
                 {
@@ -1924,12 +1927,12 @@ namespace KylixSMSDemo
                     KylixSMS.SMSSentEventHandler lineHandler = new KylixSMS.SMSSentEventHandler(this.objKylix_SMSSent);
                     this.Invoke(lineHandler, new object[] { sender, e });
                 }
-                else if (e.ErrorCode == KylixSMS.enumError.Success)
+                else if (e.ErrorCode == KylixSMS.enumError.ERR_NONE)
                 {
                     String strMsg = "Message sent to \"" + e.Number + "\" has been submitted to network successfully.\r\rUnique ID : "
                         + e.UniqueID.ToString() + "   Reference ID: " + e.ReferenceID.ToString();
                     new KylixMsg(strMsg,
-                        this.strAppTitle, KylixMsg.enumMsgType.OK);
+                        this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
                 }
                 else
                 {
