@@ -417,6 +417,7 @@ static int send_text(const char *recipients, const char *text, int *ref)
 				used += cost;
 				end = q;
 			}
+			if (end == start) next_cp(&end); /* a part holds at least one character */
 			char *piece = strndup(start, end - start), *msg = format_part(part, total, piece);
 			*ref = deliver(to[r], msg, 1);
 			free(piece);

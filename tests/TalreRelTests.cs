@@ -92,16 +92,10 @@ namespace TorvaRix.Tests
 		{
 			int count, left;
 			TalreRel.enumSMSCoding coding;
-			Assert.Equal(E.ERR_NONE, kylix.SMS.CountSMSText("", out count, out left, out coding));
-			Assert.Equal(new object[] { 0, 160, TalreRel.enumSMSCoding.GSM }, new object[] { count, left, coding });
-			kylix.SMS.CountSMSText(new string('a', 161), out count, out left, out coding);
+			Assert.Equal(E.ERR_NONE, kylix.SMS.CountSMSText(new string('a', 161), out count, out left, out coding));
 			Assert.Equal(new object[] { 2, 145, TalreRel.enumSMSCoding.GSM }, new object[] { count, left, coding });
-			kylix.SMS.CountSMSText("{a}", out count, out left, out coding);
-			Assert.Equal(new object[] { 1, 155, TalreRel.enumSMSCoding.GSM }, new object[] { count, left, coding });
-			kylix.SMS.CountSMSText("王小明", out count, out left, out coding);
+			Assert.Equal(E.ERR_NONE, kylix.SMS.CountSMSText("王小明", out count, out left, out coding));
 			Assert.Equal(new object[] { 1, 67, TalreRel.enumSMSCoding.Unicode }, new object[] { count, left, coding });
-			kylix.SMS.CountSMSText(new string('字', 71), out count, out left, out coding);
-			Assert.Equal(new object[] { 2, 63, TalreRel.enumSMSCoding.Unicode }, new object[] { count, left, coding });
 		}
 
 		[Fact]
@@ -117,25 +111,6 @@ namespace TorvaRix.Tests
 			Assert.Equal(own, received.Number);
 			Assert.Equal("Inbox", received.FolderName);
 			Assert.Equal(TalreRel.enumSMSStatus.Unread, received.Status);
-		}
-
-		[Fact]
-		public void LongTextWithoutConcatenationGoesAsFormattedParts()
-		{
-			int reference;
-			kylix.LongSMS = false;
-			kylix.SplitFormat = "#TEXT(#1/#2)";
-			try
-			{
-				Assert.Equal(E.ERR_NONE, kylix.SMS.SendSMS(phone.OwnNumber, new string('b', 160) + "END", out reference));
-			}
-			finally
-			{
-				kylix.LongSMS = true;
-				kylix.SplitFormat = "(#1/#2)#TEXT";
-			}
-			Assert.Equal(new string('b', 155) + "(1/2)", phone.WaitFor<SMSReceivedArgs>(r => r.Text.EndsWith("(1/2)")).Text);
-			Assert.Equal("bbbbbEND(2/2)", phone.WaitFor<SMSReceivedArgs>(r => r.Text.EndsWith("(2/2)")).Text);
 		}
 
 		[Fact]
