@@ -571,6 +571,14 @@ static int send_built(const wch *recipients, char *text, int empty_err, int prio
 	return err;
 }
 
+/* Sends a card or calendar file as it is, once it is found to be one. */
+static int send_file(const wch *recipients, const wch *file, const char *begin, int priority, int *id)
+{
+	int err;
+	char *text = read_file(file, begin, &err);
+	return text ? send_built(recipients, text, err, priority, id) : err;
+}
+
 /* ===================== entry points bound by GarnovelBase.LoadFun ===================== */
 
 int aa_InitializeData(void) { LOCKED; clock_set_at = time(NULL); return ERR_NONE; }
@@ -994,23 +1002,9 @@ int aa_GetvCardString(wch *text) { return ERR_NOT_SUPPORTED; }
 int aa_SendvCard(const wch *to, int *ref) { LOCKED; NEED_PHONE; return send_built(to, build_vcard(), ERR_VCARD_NAME_EMPTY, 0, ref); }
 int aa_SendvCardToQueue(const wch *to, int priority, int *uid) { LOCKED; NEED_PHONE; return send_built(to, build_vcard(), ERR_VCARD_NAME_EMPTY, priority, uid); }
 
-int aa_SendvCardFile(const wch *to, const wch *file, int *ref)
-{
-	LOCKED;
-	NEED_PHONE;
-	int err;
-	char *text = read_file(file, "BEGIN:VCARD", &err);
-	return text ? send_built(to, text, err, 0, ref) : err;
-}
+int aa_SendvCardFile(const wch *to, const wch *file, int *ref) { LOCKED; NEED_PHONE; return send_file(to, file, "BEGIN:VCARD", 0, ref); }
 
-int aa_SendvCardFileToQueue(const wch *to, const wch *file, int priority, int *uid)
-{
-	LOCKED;
-	NEED_PHONE;
-	int err;
-	char *text = read_file(file, "BEGIN:VCARD", &err);
-	return text ? send_built(to, text, err, priority, uid) : err;
-}
+int aa_SendvCardFileToQueue(const wch *to, const wch *file, int priority, int *uid) { LOCKED; NEED_PHONE; return send_file(to, file, "BEGIN:VCARD", priority, uid); }
 
 /* --- vCalendar --- */
 int aa_ClearvCalendar(void)
@@ -1049,23 +1043,9 @@ int aa_SetvCalendarExtension(const wch *ext) { LOCKED; keep_heap(&cal.ext, ext);
 int aa_SendvCalendar(const wch *to, int *ref) { LOCKED; NEED_PHONE; return send_built(to, build_vcalendar(), ERR_VCAL_SUMMARY_EMPTY, 0, ref); }
 int aa_SendvCalendarToQueue(const wch *to, int priority, int *uid) { LOCKED; NEED_PHONE; return send_built(to, build_vcalendar(), ERR_VCAL_SUMMARY_EMPTY, priority, uid); }
 
-int aa_SendvCalendarFile(const wch *to, const wch *file, int *ref)
-{
-	LOCKED;
-	NEED_PHONE;
-	int err;
-	char *text = read_file(file, "BEGIN:VCALENDAR", &err);
-	return text ? send_built(to, text, err, 0, ref) : err;
-}
+int aa_SendvCalendarFile(const wch *to, const wch *file, int *ref) { LOCKED; NEED_PHONE; return send_file(to, file, "BEGIN:VCALENDAR", 0, ref); }
 
-int aa_SendvCalendarFileToQueue(const wch *to, const wch *file, int priority, int *uid)
-{
-	LOCKED;
-	NEED_PHONE;
-	int err;
-	char *text = read_file(file, "BEGIN:VCALENDAR", &err);
-	return text ? send_built(to, text, err, priority, uid) : err;
-}
+int aa_SendvCalendarFileToQueue(const wch *to, const wch *file, int priority, int *uid) { LOCKED; NEED_PHONE; return send_file(to, file, "BEGIN:VCALENDAR", priority, uid); }
 
 /* --- Call --- */
 int aa_SetCallProperty(int reject) { LOCKED; reject_calls = reject; return ERR_NONE; }
