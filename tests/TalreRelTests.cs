@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using Xunit;
 using E = TorvaRix.TalreRel.enumError;
 
@@ -332,6 +334,72 @@ namespace TorvaRix.Tests
 			Assert.Equal(E.ERR_INVALID_INDEX, kylix.SMS.DeleteSMS(1, 6, 5));
 			kylix.vCard.Clear();
 			Assert.Equal(E.ERR_VCARD_NAME_EMPTY, kylix.vCard.Send("5550006", out reference));
+		}
+
+		/// <summary>
+		/// Runs job in an AppDomain of its own, whose statics and engine copy are its own, so a
+		/// component can be created and ended there without touching the shared one, and returns
+		/// what the job counted as received.
+		/// </summary>
+		private static object ReceivedInOwnDomain(CrossAppDomainDelegate job)
+		{
+			AppDomain domain = AppDomain.CreateDomain("own", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				domain.DoCallBack(job);
+				return domain.GetData("received");
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+			}
+		}
+
+		[Fact]
+		public void DisposingStopsEventPolling()
+		{
+			Assert.Equal("1 1", ReceivedInOwnDomain(ReceiveOnceThenDispose));
+		}
+
+		private static void ReceiveOnceThenDispose()
+		{
+			int received = 0, reference;
+			string own;
+			TalreRel kylix = new TalreRel();
+			kylix.Port = "COM3";
+			kylix.SMSReceived += (s, e) => received++;
+			kylix.Device.Connect();
+			kylix.Device.GetOwnNumber(out own);
+			kylix.SMS.SendSMS(own, "before dispose", out reference);
+			for (int i = 0; i < 100 && received == 0; i++) Thread.Sleep(50);
+			string before = received.ToString();
+			kylix.Dispose();
+			kylix.SMS.SendSMS(own, "after dispose", out reference);
+			Thread.Sleep(1000);
+			AppDomain.CurrentDomain.SetData("received", before + " " + received);
+		}
+
+		[Fact]
+		public void FinalizingOneComponentLeavesAnotherPolling()
+		{
+			Assert.Equal(1, ReceivedInOwnDomain(FinalizeOneThenReceiveOnAnother));
+		}
+
+		private static void FinalizeOneThenReceiveOnAnother()
+		{
+			int received = 0, reference;
+			string own;
+			TalreRel finalized = new TalreRel(), kylix = new TalreRel();
+			typeof(TalreRel).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(finalized, null);
+			GC.SuppressFinalize(finalized);
+			kylix.Port = "COM3";
+			kylix.SMSReceived += (s, e) => received++;
+			kylix.Device.Connect();
+			kylix.Device.GetOwnNumber(out own);
+			kylix.SMS.SendSMS(own, "after another's finalizer", out reference);
+			for (int i = 0; i < 100 && received == 0; i++) Thread.Sleep(50);
+			kylix.Dispose();
+			AppDomain.CurrentDomain.SetData("received", received);
 		}
 	}
 }

@@ -260,10 +260,10 @@ namespace TorvaRix
 		private  Int32 _SendInterval		= 1;
 		private  Int32 _SendRetryTimes		= 0;
 		/// <summary>
-		/// Shared across all instances as a 0/1 flag claimed with Interlocked, so only one event
-		/// poll runs in the process at a time.
+		/// A 0/1 flag of this instance claimed with Interlocked, so only one event poll of it runs
+		/// at a time.
 		/// </summary>
-		internal static Int64 slEventRuning = 0;
+		internal Int64 slEventRuning = 0;
 
 		internal System.Timers.Timer	tTimerCheckEvent;
 		internal TorvaRix.GarnovelBase GarnovelBase;
@@ -730,7 +730,7 @@ namespace TorvaRix
 		}
 		/// <summary>
 		/// Stops polling, waits for a tick in flight, then spins until it can claim slEventRuning;
-		/// the flag is left set, so no later poll in the process can run.
+		/// the flag is left set, so no later poll of this instance can run.
 		/// </summary>
 		~TalreRel()
 		{
@@ -747,6 +747,11 @@ namespace TorvaRix
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			if( disposing && tTimerCheckEvent != null )
+			{
+				// A disposed timer stops polling, and a tick in flight can no longer re-enable it.
+				tTimerCheckEvent.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -508,6 +508,7 @@ namespace TorvaRix
 			}
 			catch( Exception e )
 			{
+				lHaveSMS = 0;
 				if ( EnableExceptions )
 					throw new GarnovelException( "Exception : SMS.GetReadSMSArgs()\r\r" + e.Message );
 			}
@@ -809,9 +810,9 @@ namespace TorvaRix
 				if ( EnableExceptions )
 					throw new GarnovelException( "Exception : Queue.Clear()\r\r" + e.Message );
 			}
-			// When an exception is swallowed this returns ERR_NONE, unlike RemoveID and
-			// SyncIDWithDB, which return ERR_UNKNOWN; Pause and Resume do the same as Clear.
-			return TalreRel.enumError.ERR_NONE;
+			// When an exception is swallowed this returns ERR_UNKNOWN, like RemoveID and
+			// SyncIDWithDB; Pause and Resume do the same as Clear.
+			return TalreRel.enumError.ERR_UNKNOWN;
 		}
 
 
@@ -833,7 +834,7 @@ namespace TorvaRix
 				if ( EnableExceptions )
 					throw new GarnovelException( "Exception : Queue.Pause()\r\r" + e.Message );
 			}
-			return TalreRel.enumError.ERR_NONE;
+			return TalreRel.enumError.ERR_UNKNOWN;
 		}
 
 
@@ -855,7 +856,7 @@ namespace TorvaRix
 				if ( EnableExceptions )
 					throw new GarnovelException( "Exception : Queue.Resume()\r\r" + e.Message );
 			}
-			return TalreRel.enumError.ERR_NONE;
+			return TalreRel.enumError.ERR_UNKNOWN;
 		}
 
 

@@ -70,10 +70,10 @@ namespace TorvaRix
 
 				if(strTempDllName != null && strTempDllName.Length > 0) {
 					
-					// FileShare.ReadWrite lets LoadLibrary open the file while this process still
-					// has it open for writing.
+					// CreateNew refuses a file that another process placed under this name first, and
+					// FileShare.None keeps every other process out while the engine is written.
 					System.IO.FileStream fs = new System.IO.FileStream(strTempDllName,
-						System.IO.FileMode.Create,System.IO.FileAccess.ReadWrite,System.IO.FileShare.ReadWrite);
+						System.IO.FileMode.CreateNew,System.IO.FileAccess.ReadWrite,System.IO.FileShare.None);
 					if(fs==null) {
 						if(EnableExceptions) throw new TorvaRix.GarnovelException("Exception : Open resource error! \r\r");
 						return;
@@ -81,11 +81,12 @@ namespace TorvaRix
 					// The engine bytes come from the embedded resource "GarnovelDll" in the
 					// "TorvaRix.Resource" set of this assembly.
 					rm = new System.Resources.ResourceManager("TorvaRix.Resource", System.Reflection.Assembly.GetExecutingAssembly());
-					tempbytes = (byte[])rm.GetObject("GarnovelDll");
-					// With exceptions disabled, an empty resource still falls through, so a
-					// zero-length file is written and LoadLibrary is expected to fail on it.
+					tempbytes = (byte[])rm.GetObject("GarnovelDll") ?? new byte[0];
+					// With exceptions disabled, a missing or empty resource still falls through, so
+					// a zero-length file is written and LoadLibrary is expected to fail on it.
 					if(tempbytes.Length == 0 && EnableExceptions)
 					{
+						fs.Close();
 						if(EnableExceptions) throw new TorvaRix.GarnovelException("Exception : Read resource error! \r\r");
 						return;
 					}
@@ -118,7 +119,8 @@ namespace TorvaRix
 
 				// The engine must be initialized once, right after binding, before any status or
 				// event query.
-				fInitializeData();
+				Err = fInitializeData();
+				if(Err != TalreRel.enumError.ERR_NONE && EnableExceptions) throw new TorvaRix.GarnovelException("Exception : Initialize engine error! \r\r" + GetErrInfo(Err));
 			}
 			catch(System.Exception e){
 				// Any failure in the steps above surfaces as a single GarnovelException carrying

@@ -421,6 +421,9 @@ namespace KylixSMSDemo
             catch (Exception ex)
             {
                 km.Close();
+                btnConnect.Text = "Connect";
+                btnConnect.Enabled = true;
+                btnSearchDevices.Enabled = true;
                 MessageBox.Show(this, ex.Message, "System.Exception");
             }
 
@@ -593,18 +596,22 @@ namespace KylixSMSDemo
                 }
                 else
                 {
+                    this.EnablueButtons();
                     MessageBox.Show(this, "Read SMS failed!\r\r" + objKylix.GetErrInfo(rc), this.strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (KylixException kx)
             {
+                this.EnablueButtons();
                 MessageBox.Show(this, kx.Message, "KylixSMS .NET Component Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
+                this.EnablueButtons();
                 MessageBox.Show(this, ex.Message, "System.Exception");
             }
-            this.EnablueButtons();
+            // A read that has started keeps the buttons disabled until objKylix_SMSRead enables
+            // them after the last message.
         }
 
         /// <summary>
@@ -917,10 +924,10 @@ namespace KylixSMSDemo
 		/// All three times are parsed with DateTime.Parse under the current culture, the same
 		/// culture txtvCalStartTime_DoubleClick formats them with, so that text round-trips. The
 		/// alarm time is parsed even when the alarm is off, so its box must still hold a valid
-		/// date. If a parse throws, fields set before it keep their new values, later ones keep
-		/// earlier values, and the caller still sends.
+		/// date. If a parse throws, the error is shown and false is returned, so the caller does
+		/// not send.
 		/// </summary>
-		private void GetvCalendarProperties()
+		private bool GetvCalendarProperties()
 		{
             try
             {
@@ -931,6 +938,7 @@ namespace KylixSMSDemo
                 objKylix.vCalendar.EndTime = DateTime.Parse(txtvCalEndTime.Text);
                 objKylix.vCalendar.AlarmTime = DateTime.Parse(txtvCalAlarmTime.Text);
                 objKylix.vCalendar.EnableAlarm = cbEnableAlarm.Checked;
+                return true;
             }
             catch (KylixException kx)
             {
@@ -940,6 +948,7 @@ namespace KylixSMSDemo
             {
                 MessageBox.Show(this, ex.Message, "System.Exception");
             }
+            return false;
 		}
 
         private void btnSendvCal_Click(object sender, System.EventArgs e)
@@ -953,8 +962,7 @@ namespace KylixSMSDemo
 
                 DisableButtons();
                 GetSMSProperties();
-                GetvCalendarProperties();
-                rc = objKylix.vCalendar.Send(txtvCalRecipients.Text, out t_nSMSReference);
+                rc = GetvCalendarProperties() ? objKylix.vCalendar.Send(txtvCalRecipients.Text, out t_nSMSReference) : KylixSMS.enumError.ERR_INVALID_DATETIME;
                 km.Close();
                 if (rc == KylixSMS.enumError.ERR_NONE)
                 {
@@ -987,8 +995,7 @@ namespace KylixSMSDemo
             try
             {
                 GetSMSProperties();
-                GetvCalendarProperties();
-                rc = objKylix.vCalendar.SendToQueue(txtvCalRecipients.Text, KylixSMS.enumSMSPriority.Normal, out t_nSMSReference);
+                rc = GetvCalendarProperties() ? objKylix.vCalendar.SendToQueue(txtvCalRecipients.Text, KylixSMS.enumSMSPriority.Normal, out t_nSMSReference) : KylixSMS.enumError.ERR_INVALID_DATETIME;
                 if (rc == KylixSMS.enumError.ERR_NONE)
                 {
                     new KylixMsg("vCarlendar has been appended to queue successfully.\r\rUnique ID : "
@@ -1463,6 +1470,10 @@ namespace KylixSMSDemo
             catch (Exception ex)
             {
                 MessageBox.Show(this, ex.Message, "System.Exception");
+            }
+            finally
+            {
+                objFormUSSD.Dispose();
             }
 		}
 
