@@ -27,17 +27,17 @@ namespace TorvaRix
         /// </summary>
         internal CallArgs GetIncomingCallArgs()
         {
-            CallArgs CallArgs = new CallArgs();
+            CallArgs Args = new CallArgs();
             try
             {
-                int I = 0;
+                int lStatus = 0;
                 string strNumber, strTime;
                 DateTime CallTime = DateTime.Now;
                 // The native side writes into these strings in place, so each must be preallocated
                 // to 64 characters before the call.
                 PreSetStringLen(out strNumber, 64);
                 PreSetStringLen(out strTime, 64);
-                fGetCallEvent(strNumber, strTime, out I);
+                fGetCallEvent(strNumber, strTime, out lStatus);
                 // Trims the unused buffer space left over after the native write, before the text
                 // is parsed or stored.
                 strNumber = AutoTrimString(strNumber);
@@ -45,16 +45,16 @@ namespace TorvaRix
                 // DateTime.Parse uses the current culture, so a time text the native side formats
                 // differently throws here and drops into the catch.
                 CallTime = DateTime.Parse(strTime);
-                CallArgs.CallNumber = strNumber;
-                CallArgs.CallTime = CallTime;
+                Args.CallNumber = strNumber;
+                Args.CallTime = CallTime;
                 // Any nonzero status counts as rejected, not just 1.
-                if (I == 0)
+                if (lStatus == 0)
                 {
-                    CallArgs.HasRejected = false;
+                    Args.HasRejected = false;
                 }
                 else
                 {
-                    CallArgs.HasRejected = true;
+                    Args.HasRejected = true;
                 }
             }
             catch (Exception e)
@@ -64,7 +64,7 @@ namespace TorvaRix
                     throw new GarnovelException("Exception : Call.GetIncomingCallArgs()\r\r" + e.Message);
                 }
             }
-            return CallArgs;
+            return Args;
         }
         /// <summary>
         /// Binds every native entry point once at construction; each call method assumes these
@@ -164,7 +164,7 @@ namespace TorvaRix
         internal delegate int aa_GetCallEvent([MarshalAs(UnmanagedType.LPWStr)] string strNumber, [MarshalAs(UnmanagedType.LPWStr)] string strTime, out int lStatus);
         internal delegate TalreRel.enumError aa_SendDTMF([MarshalAs(UnmanagedType.LPWStr)] string DTMFString);
         /// <summary>
-        /// Loaded in the constructor, but no method shown calls fSetCallProperty.
+        /// Loaded in the constructor; TalreRel.RejectIncomingCall calls it through fSetCallProperty.
         /// </summary>
         internal delegate TalreRel.enumError aa_SetCallProperty(bool bRejectIncomingCall);
     }

@@ -901,7 +901,7 @@ namespace TorvaRix
                 OwnNumber = AutoTrimString(OwnNumber);
                 // Only a native protocol value of 1 maps to AT_Command. Every other value,
                 // including 0 left over from a failed detect, is reported as Nokia_FBus.
-                if (lProtocol == 1)
+                if (lProtocol == (Int32)TalreRel.enumDevProtocol.AT_Command)
                 {
                     Protocol = TalreRel.enumDevProtocol.AT_Command;
                 }

@@ -52,14 +52,12 @@ namespace TorvaRix
 
 		public GarnovelBase()
 		{
-			Int32 len;
 			byte[] tempbytes;
 
-			string ss = this.GetType().BaseType.FullName;
 			// Only a direct subclass of Object extracts and loads the engine, so derived types
 			// skip the unpacking and reuse the static handle and delegates set by the first
 			// instance.
-			if(ss != "System.Object") return;
+			if(this.GetType().BaseType.FullName != "System.Object") return;
 
 			
 			try{
@@ -90,8 +88,7 @@ namespace TorvaRix
 						if(EnableExceptions) throw new TorvaRix.GarnovelException("Exception : Read resource error! \r\r");
 						return;
 					}
-					len = tempbytes.Length;
-					fs.Write(tempbytes, 0, len);
+					fs.Write(tempbytes, 0, tempbytes.Length);
 					// The stream must be closed before LoadLibrary so the whole image is flushed
 					// to disk.
 					fs.Close();
@@ -135,13 +132,10 @@ namespace TorvaRix
 		/// </summary>
 		~GarnovelBase()
 		{
-			string[] kfiles;
-            
 			try{
-				kfiles = System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "*.ksd");
+				System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "*.ksd");
 				
-				string ss = this.GetType().BaseType.FullName;
-				if(ss != "System.Object") return;
+				if(this.GetType().BaseType.FullName != "System.Object") return;
 			}
 			catch(System.Exception e){
 				if(EnableExceptions) throw new TorvaRix.GarnovelException("Exception : Release resource error! \r\r" + e.Message);

@@ -16,7 +16,7 @@ namespace TorvaRix
         private System.Windows.Forms.Button btnYes;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnNo;
-        private System.Windows.Forms.Panel lblIcon;
+        private System.Windows.Forms.Panel iconPanel;
         private System.Windows.Forms.PictureBox iconOK;
         private System.Windows.Forms.PictureBox iconInfo;
         private System.Windows.Forms.PictureBox iconAsk;
@@ -127,7 +127,7 @@ namespace TorvaRix
             this.btnOK.Enabled = Enable;
         }
 
-        private void ChangeFormType(enumMsgType lIconID)
+        private void ChangeFormType(enumMsgType msgType)
         {
             //隐藏所有图标
             iconNew.Visible = false;
@@ -141,7 +141,7 @@ namespace TorvaRix
             btnNo.Visible = false;
             btnOK.Visible = true;
 
-            switch (lIconID)
+            switch (msgType)
             {
 
                 case enumMsgType.Question:
@@ -192,7 +192,7 @@ namespace TorvaRix
             w = lblInfo.Size.Width;
             h = lblInfo.Size.Height;
             infoPanel.Size = new Size(w, h);
-            lblIcon.Size = new Size(w, h);
+            iconPanel.Size = new Size(w, h);
             y = y + h + 20;
             x = btnOK.Location.X;
             btnOK.Location = new Point(x, y);
@@ -243,7 +243,7 @@ namespace TorvaRix
             this.btnYes = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnNo = new System.Windows.Forms.Button();
-            this.lblIcon = new System.Windows.Forms.Panel();
+            this.iconPanel = new System.Windows.Forms.Panel();
             this.iconStop = new System.Windows.Forms.PictureBox();
             this.iconOK = new System.Windows.Forms.PictureBox();
             this.iconInfo = new System.Windows.Forms.PictureBox();
@@ -252,7 +252,7 @@ namespace TorvaRix
             this.iconNew = new System.Windows.Forms.PictureBox();
             this.infoPanel = new System.Windows.Forms.Panel();
             this.lblInfo = new System.Windows.Forms.Label();
-            this.lblIcon.SuspendLayout();
+            this.iconPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.iconStop)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.iconOK)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.iconInfo)).BeginInit();
@@ -296,19 +296,19 @@ namespace TorvaRix
             this.btnNo.UseVisualStyleBackColor = true;
             this.btnNo.Click += new System.EventHandler(this.btnNo_Click);
             // 
-            // lblIcon
+            // iconPanel
             // 
-            this.lblIcon.BackColor = System.Drawing.Color.White;
-            this.lblIcon.Controls.Add(this.iconStop);
-            this.lblIcon.Controls.Add(this.iconOK);
-            this.lblIcon.Controls.Add(this.iconInfo);
-            this.lblIcon.Controls.Add(this.iconAsk);
-            this.lblIcon.Controls.Add(this.iconAlert);
-            this.lblIcon.Controls.Add(this.iconNew);
-            this.lblIcon.Location = new System.Drawing.Point(-2, 0);
-            this.lblIcon.Name = "lblIcon";
-            this.lblIcon.Size = new System.Drawing.Size(123, 513);
-            this.lblIcon.TabIndex = 22;
+            this.iconPanel.BackColor = System.Drawing.Color.White;
+            this.iconPanel.Controls.Add(this.iconStop);
+            this.iconPanel.Controls.Add(this.iconOK);
+            this.iconPanel.Controls.Add(this.iconInfo);
+            this.iconPanel.Controls.Add(this.iconAsk);
+            this.iconPanel.Controls.Add(this.iconAlert);
+            this.iconPanel.Controls.Add(this.iconNew);
+            this.iconPanel.Location = new System.Drawing.Point(-2, 0);
+            this.iconPanel.Name = "iconPanel";
+            this.iconPanel.Size = new System.Drawing.Size(123, 513);
+            this.iconPanel.TabIndex = 22;
             // 
             // iconStop
             // 
@@ -394,7 +394,7 @@ namespace TorvaRix
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(418, 586);
             this.Controls.Add(this.infoPanel);
-            this.Controls.Add(this.lblIcon);
+            this.Controls.Add(this.iconPanel);
             this.Controls.Add(this.btnNo);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnYes);
@@ -407,7 +407,7 @@ namespace TorvaRix
             this.Name = "GarnovelMsg";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Demo Programm of TalreRel .NET Componet 6.x";
-            this.lblIcon.ResumeLayout(false);
+            this.iconPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.iconStop)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.iconOK)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.iconInfo)).EndInit();

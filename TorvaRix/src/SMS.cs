@@ -41,8 +41,8 @@ namespace TorvaRix
 			fDeleteSMS						= (aa_DeleteSMS)LoadFun("aa_DeleteSMS", typeof(aa_DeleteSMS));
 			fSendSMS						= (aa_SendSMS)LoadFun("aa_SendSMS", typeof(aa_SendSMS));
 			fSendSMSToQueue					= (aa_SendSMSToQueue)LoadFun("aa_SendSMSToQueue", typeof(aa_SendSMSToQueue));
-			fSendWAPPsuh					= (aa_SendWAPPush)LoadFun("aa_SendWAPPush", typeof(aa_SendWAPPush));
-			fSendWAPPsuhToQueue				= (aa_SendWAPPushToQueue)LoadFun("aa_SendWAPPushToQueue", typeof(aa_SendWAPPushToQueue));
+			fSendWAPPush					= (aa_SendWAPPush)LoadFun("aa_SendWAPPush", typeof(aa_SendWAPPush));
+			fSendWAPPushToQueue				= (aa_SendWAPPushToQueue)LoadFun("aa_SendWAPPushToQueue", typeof(aa_SendWAPPushToQueue));
 			fSendSmartSMS					= (aa_SendSmartSMS)LoadFun("aa_SendSmartSMS", typeof(aa_SendSmartSMS));
 			fSendSmartSMSToQueue			= (aa_SendSmartSMSToQueue)LoadFun("aa_SendSmartSMSToQueue", typeof(aa_SendSmartSMSToQueue));
 		
@@ -77,7 +77,7 @@ namespace TorvaRix
 			{
 				// lCoding is copied into Coding only when the call reports ERR_NONE, so on any
 				// failure Coding stays GSM.
-				int	lCoding = 1;
+				int	lCoding = (int)TalreRel.enumSMSCoding.GSM;
 
 				Err = fCountSMSText( MsgText , out SMSCount , out CharLeft , out lCoding );
 
@@ -278,9 +278,7 @@ namespace TorvaRix
 
 			try
 			{
-				// The field name is spelled fSendWAPPsuh; it is bound to aa_SendWAPPush in the
-				// constructor.
-				Err = fSendWAPPsuh( Recipients , MsgText , WAPURL , out ReferenceID );
+				Err = fSendWAPPush( Recipients , MsgText , WAPURL , out ReferenceID );
 				return Err;
 			}
 			catch( Exception e )
@@ -309,7 +307,7 @@ namespace TorvaRix
 
 			try
 			{
-				Err = fSendWAPPsuhToQueue( Recipients , MsgText , WAPURL , (int)Priority , out UniqueID );
+				Err = fSendWAPPushToQueue( Recipients , MsgText , WAPURL , (int)Priority , out UniqueID );
 
 				return Err;
 			}
@@ -416,8 +414,8 @@ namespace TorvaRix
 		internal aa_DeleteSMS				fDeleteSMS					= null;
 		internal aa_SendSMS					fSendSMS					= null;
 		internal aa_SendSMSToQueue			fSendSMSToQueue				= null;
-		internal aa_SendWAPPush				fSendWAPPsuh				= null;
-		internal aa_SendWAPPushToQueue		fSendWAPPsuhToQueue			= null;
+		internal aa_SendWAPPush				fSendWAPPush				= null;
+		internal aa_SendWAPPushToQueue		fSendWAPPushToQueue			= null;
 		internal aa_SendSmartSMS			fSendSmartSMS				= null;
 		internal aa_SendSmartSMSToQueue		fSendSmartSMSToQueue		= null;
 		#endregion

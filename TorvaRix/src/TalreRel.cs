@@ -263,7 +263,7 @@ namespace TorvaRix
 		/// A 0/1 flag of this instance claimed with Interlocked, so only one event poll of it runs
 		/// at a time.
 		/// </summary>
-		internal Int64 slEventRuning = 0;
+		internal Int64 lEventRunning = 0;
 
 		internal System.Timers.Timer	tTimerCheckEvent;
 		internal TorvaRix.GarnovelBase GarnovelBase;
@@ -405,7 +405,7 @@ namespace TorvaRix
 				try{
 					// _NO_CHANGE_INT_ in a slot tells the engine to leave that setting unchanged,
 					// so each property updates only its own argument.
-					if(!this.DesignMode) this.SMS.fSetAutoDelProperties((int)(_AutoDelNewSMS?1:0), this.GarnovelBase._NO_CHANGE_INT_);
+					if(!this.DesignMode) this.SMS.fSetAutoDelProperties(_AutoDelNewSMS?1:0, this.GarnovelBase._NO_CHANGE_INT_);
 				}
 				catch(System.Exception e){
 					if(EnableExceptions) throw new GarnovelException("Exception : SMS.AutoDelNewSMS\r\r" + e.Message);	
@@ -422,7 +422,7 @@ namespace TorvaRix
 			set{ 
 				_AutoDelNewReport = value;
 				try{
-					if(!this.DesignMode) this.SMS.fSetAutoDelProperties(this.GarnovelBase._NO_CHANGE_INT_, (int)(_AutoDelNewReport?1:0));
+					if(!this.DesignMode) this.SMS.fSetAutoDelProperties(this.GarnovelBase._NO_CHANGE_INT_, _AutoDelNewReport?1:0);
 				}
 				catch(System.Exception e){
 					if(EnableExceptions) throw new GarnovelException("Exception : SMS.AutoDelNewReport\r\r" + e.Message);	
@@ -520,7 +520,7 @@ namespace TorvaRix
 				try	{
 					if(!this.DesignMode) this.SMS.fSetSMSProperties(this.GarnovelBase._NO_CHANGE_INT_,
 						this.GarnovelBase._NO_CHANGE_INT_,
-						(int)(value?1:0),
+						value?1:0,
 						this.GarnovelBase._NO_CHANGE_INT_,
 						this.GarnovelBase._NO_CHANGE_INT_);
 				}
@@ -541,7 +541,7 @@ namespace TorvaRix
 					if(!this.DesignMode) this.SMS.fSetSMSProperties(this.GarnovelBase._NO_CHANGE_INT_,
 						this.GarnovelBase._NO_CHANGE_INT_,
 						this.GarnovelBase._NO_CHANGE_INT_,				
-						(int)(value?1:0),
+						value?1:0,
 						this.GarnovelBase._NO_CHANGE_INT_);
 				}
 				catch(System.Exception e){
@@ -563,7 +563,7 @@ namespace TorvaRix
 						this.GarnovelBase._NO_CHANGE_INT_,
 						this.GarnovelBase._NO_CHANGE_INT_,				
 						this.GarnovelBase._NO_CHANGE_INT_,
-						(int)(value?1:0));
+						value?1:0);
 				}
 				catch(System.Exception e){
 					if(EnableExceptions) throw new GarnovelException("Exception : Setting property DeliveryReport failed!\r\r" + e.Message);	
@@ -729,7 +729,7 @@ namespace TorvaRix
 			}
 		}
 		/// <summary>
-		/// Stops polling, waits for a tick in flight, then spins until it can claim slEventRuning;
+		/// Stops polling, waits for a tick in flight, then spins until it can claim lEventRunning;
 		/// the flag is left set, so no later poll of this instance can run.
 		/// </summary>
 		~TalreRel()
@@ -739,7 +739,7 @@ namespace TorvaRix
 			// The pause gives an Elapsed callback already queued time to start before the flag
 			// check.
 			System.Threading.Thread.Sleep(200);
-			while(System.Threading.Interlocked.CompareExchange(ref slEventRuning,1,0)!=0) System.Threading.Thread.Sleep(10);
+			while(System.Threading.Interlocked.CompareExchange(ref lEventRunning,1,0)!=0) System.Threading.Thread.Sleep(10);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -770,7 +770,7 @@ namespace TorvaRix
 			enumDevStatus ds = enumDevStatus.Not_Connected;
 			enumEventType ev = enumEventType.NoEvent;
 
-			if(System.Threading.Interlocked.CompareExchange(ref slEventRuning,1,0)!=0) {
+			if(System.Threading.Interlocked.CompareExchange(ref lEventRunning,1,0)!=0) {
 				return;
 			}
 			
@@ -784,7 +784,7 @@ namespace TorvaRix
 				// the early return.
 				if(ds == enumDevStatus.Not_Connected)	{
 					tTimerCheckEvent.Enabled = true;
-					System.Threading.Interlocked.Exchange(ref slEventRuning, 0);
+					System.Threading.Interlocked.Exchange(ref lEventRunning, 0);
 					return;
 				}
 				
@@ -818,11 +818,11 @@ namespace TorvaRix
 				if(rand.Next(1000) == 6) this.SetSMSValues();
 			}
 			catch(System.Exception exc){
-				System.Threading.Interlocked.Exchange(ref slEventRuning, 0);
+				System.Threading.Interlocked.Exchange(ref lEventRunning, 0);
 				tTimerCheckEvent.Enabled = true;
 				if(EnableExceptions) throw new GarnovelException("Exception : TalreRel.CheckEvents()\r\r" + exc.Message);
 			}
-			System.Threading.Interlocked.Exchange(ref slEventRuning, 0);
+			System.Threading.Interlocked.Exchange(ref lEventRunning, 0);
 			tTimerCheckEvent.Enabled = true;
 		}
 
