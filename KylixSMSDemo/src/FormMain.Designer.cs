@@ -1379,7 +1379,7 @@ namespace KylixSMSDemo
             this.btnSendvCalFile.TabIndex = 14;
             this.btnSendvCalFile.Text = "Send File";
             this.btnSendvCalFile.UseVisualStyleBackColor = true;
-            this.btnSendvCalFile.Click += new System.EventHandler(this.btnSendvCalFille_Click);
+            this.btnSendvCalFile.Click += new System.EventHandler(this.btnSendvCalFile_Click);
             // 
             // btnSendvCalToQueue
             // 

@@ -266,9 +266,9 @@ namespace KylixSMSDemo
             int i = 0;
             String strCOMn;
             String strCOMfriendlyName;
-            String strDevManufac;
             String strDevModel;
             String strDevIMEI;
+            String strDevOwnNumber;
             KylixSMS.enumDevProtocol devProtocol;
 
             // The wait box is created before try so the success path and both catch blocks can
@@ -287,10 +287,10 @@ namespace KylixSMSDemo
                     objKylix.Device.SearchComPort(i, out strCOMn, out strCOMfriendlyName, true);
                     if(strCOMn.Length>0)
 					{
-                        objKylix.Device.DetectDevice(strCOMn, out strDevManufac, out strDevModel, out strDevIMEI, out devProtocol, KylixSMS.enumSearchLevel.OwnNumber);
-                        // A port with an empty manufacturer is listed with its friendly name;
-                        // otherwise the manufacturer follows the port name.
-                        if (strDevManufac.Length == 0)
+                        objKylix.Device.DetectDevice(strCOMn, out strDevModel, out strDevIMEI, out strDevOwnNumber, out devProtocol, KylixSMS.enumSearchLevel.OwnNumber);
+                        // A port with an empty model is listed with its friendly name; otherwise
+                        // the model follows the port name.
+                        if (strDevModel.Length == 0)
                         {
                             cmbPort.Items.Add(strCOMn + " " + strCOMfriendlyName);
                             // strDevFound is replaced, not appended, for each port, and then added
@@ -299,8 +299,8 @@ namespace KylixSMSDemo
                         }
                         else
                         {
-                            cmbPort.Items.Add(strCOMn + " " + strDevManufac);
-                            strDevFound = String.Format("\r{0}  {1}\r              IMEI: {2}          OwnNum: {3}\r", strCOMn, strDevManufac, strDevModel, strDevIMEI);
+                            cmbPort.Items.Add(strCOMn + " " + strDevModel);
+                            strDevFound = String.Format("\r{0}  {1}\r              IMEI: {2}          OwnNum: {3}\r", strCOMn, strDevModel, strDevIMEI, strDevOwnNumber);
                         }
 
                         strPortList += strDevFound;
@@ -445,7 +445,7 @@ namespace KylixSMSDemo
 			    }
 			    // Buttons are re-enabled first, so a read or send cut off by the disconnect does
 			    // not leave them disabled.
-			    this.EnablueButtons();
+			    this.EnableButtons();
 			    objKylix.Device.Disconnect();
 			    new KylixMsg("Device has been disconnected.", this.strAppTitle, KylixMsg.enumMsgType.OKOnly);
 	    		txtManufacture.Text = "";
@@ -489,9 +489,9 @@ namespace KylixSMSDemo
         private void txtManufacture_DoubleClick(object sender, System.EventArgs e)
         {
             KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
-            Int32 t_nBatteryChargeLevel;
-            String t_strNetwork;
-            DateTime SIMResetTime;
+            Int32 t_nValue;
+            String t_strValue;
+            DateTime t_dtValue;
 
             KylixMsg km = new KylixMsg("Reading device information, please wait for few seconds...", this.strAppTitle, KylixMsg.enumMsgType.Information);
             try
@@ -508,47 +508,47 @@ namespace KylixSMSDemo
                 txtIMSI.Text = objKylix.Device.IMSI;
                 txtIMSI.Update();
 
-                // t_nBatteryChargeLevel is reused for the signal level and the SIM sent count, and
-                // t_strNetwork for the SMSC and own numbers. Each value is copied to its box
-                // before the next call overwrites it.
-                objKylix.Device.GetBatteryLevel(out t_nBatteryChargeLevel);
-                txtBattery.Text = t_nBatteryChargeLevel.ToString();
+                // t_nValue holds the battery level, the signal level and the SIM sent count in
+                // turn, and t_strValue the SMSC number, own number and network. Each value is
+                // copied to its box before the next call overwrites it.
+                objKylix.Device.GetBatteryLevel(out t_nValue);
+                txtBattery.Text = t_nValue.ToString();
                 txtBattery.Update();
 
-                objKylix.Device.GetSignalLevle(out t_nBatteryChargeLevel);
+                objKylix.Device.GetSignalLevle(out t_nValue);
                 // Signal is shown with a "%" suffix; battery is shown as the bare number.
-                txtSignal.Text = t_nBatteryChargeLevel.ToString() + "%";
+                txtSignal.Text = t_nValue.ToString() + "%";
                 txtSignal.Update();
 
                 txtFirmware.Text = objKylix.Device.Firmware;
                 txtFirmware.Update();
 
-                rc = objKylix.Device.GetSIMSent(out t_nBatteryChargeLevel, out SIMResetTime);
+                rc = objKylix.Device.GetSIMSent(out t_nValue, out t_dtValue);
                 // The SIM sent count and reset time are updated only on Success; otherwise the
                 // boxes keep their previous text.
                 if (rc == KylixSMS.enumError.ERR_NONE)
                 {
-                    txtSIMSent.Text = t_nBatteryChargeLevel.ToString();
+                    txtSIMSent.Text = t_nValue.ToString();
                     txtSIMSent.Update();
-                    txtSIMResetTime.Text = SIMResetTime.ToShortDateString() + " " + SIMResetTime.ToShortTimeString();
+                    txtSIMResetTime.Text = t_dtValue.ToShortDateString() + " " + t_dtValue.ToShortTimeString();
                     txtSIMResetTime.Update();
                 }
-                objKylix.Device.GetSMSCNumber(out t_strNetwork);
-                txtSMSCNumber.Text = t_strNetwork;
+                objKylix.Device.GetSMSCNumber(out t_strValue);
+                txtSMSCNumber.Text = t_strValue;
                 txtSMSCNumber.Update();
 
-                objKylix.Device.GetOwnNumber(out t_strNetwork);
-                txtOwnNumber.Text = t_strNetwork;
+                objKylix.Device.GetOwnNumber(out t_strValue);
+                txtOwnNumber.Text = t_strValue;
                 txtOwnNumber.Update();
 
 
-                objKylix.Device.GetNetworkInfo(out t_strNetwork);
-                txtNetwork.Text = t_strNetwork;
+                objKylix.Device.GetNetworkInfo(out t_strValue);
+                txtNetwork.Text = t_strValue;
                 txtNetwork.Update();
 
-                // SIMResetTime is reused here to hold the device clock.
-                objKylix.Device.GetTime(out SIMResetTime);
-                txtTime.Text = SIMResetTime.ToShortDateString() + " " + SIMResetTime.ToShortTimeString();
+                // t_dtValue is reused here to hold the device clock.
+                objKylix.Device.GetTime(out t_dtValue);
+                txtTime.Text = t_dtValue.ToShortDateString() + " " + t_dtValue.ToShortTimeString();
                 txtTime.Update();
 
                 txtManufacture.Enabled = true;
@@ -596,18 +596,18 @@ namespace KylixSMSDemo
                 }
                 else
                 {
-                    this.EnablueButtons();
+                    this.EnableButtons();
                     MessageBox.Show(this, "Read SMS failed!\r\r" + objKylix.GetErrInfo(rc), this.strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (KylixException kx)
             {
-                this.EnablueButtons();
+                this.EnableButtons();
                 MessageBox.Show(this, kx.Message, "KylixSMS .NET Component Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                this.EnablueButtons();
+                this.EnableButtons();
                 MessageBox.Show(this, ex.Message, "System.Exception");
             }
             // A read that has started keeps the buttons disabled until objKylix_SMSRead enables
@@ -689,7 +689,7 @@ namespace KylixSMSDemo
 			// These run after the success path and after both catch blocks, so the label and
 			// buttons are always restored.
 			btnSendSMS.Text="Send SMS";
-            this.EnablueButtons();
+            this.EnableButtons();
         }
 
 		/// <summary>
@@ -844,7 +844,7 @@ namespace KylixSMSDemo
                 km.Close();
                 MessageBox.Show(this, ex.Message, "System.Exception");
             }
-			this.EnablueButtons();
+			this.EnableButtons();
 			btnSendvCard.Text = "Send";
 		}
 
@@ -984,7 +984,7 @@ namespace KylixSMSDemo
                 km.Close();
                 MessageBox.Show(this, ex.Message, "System.Exception");
             }
-			this.EnablueButtons();
+			this.EnableButtons();
 			btnSendvCal.Text = "Send";
 		}
 
@@ -1022,7 +1022,7 @@ namespace KylixSMSDemo
         /// Works like btnSendvCardFile_Click for .vcs and .ics files; filter index 1 preselects
         /// .vcs.
         /// </summary>
-        private void btnSendvCalFille_Click(object sender, System.EventArgs e)
+        private void btnSendvCalFile_Click(object sender, System.EventArgs e)
 		{
 			KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
 			Int32 t_nSMSReference = 0;
@@ -1087,7 +1087,7 @@ namespace KylixSMSDemo
                 km.Close();
                 MessageBox.Show(this, ex.Message, "System.Exception");
             }
-            this.EnablueButtons();
+            this.EnableButtons();
             btnDeleteSMS.Text = "Del. SMS (21-50)";
         }
 
@@ -1102,12 +1102,12 @@ namespace KylixSMSDemo
 
                 for (Int32 i = 1; i < 10; i++)
                 {
-                    String strPath;
-                    Int32 nStartPosition;
-                    Int32 nFolderType;
-                    Int32 nTotalNumber;
+                    String strFolderName;
+                    Int32 nMemory;
+                    Int32 nMemUsed;
+                    Int32 nMemSize;
 
-                    rc = objKylix.SMS.GetSMSFolders(i, out strPath, out nStartPosition, out nFolderType, out nTotalNumber);
+                    rc = objKylix.SMS.GetSMSFolders(i, out strFolderName, out nMemory, out nMemUsed, out nMemSize);
                     if (rc == KylixSMS.enumError.ERR_NONE)
                     {
                         // The old list is cleared only once folder 1 answers, so a failing first
@@ -1116,7 +1116,7 @@ namespace KylixSMSDemo
                         {
                             cmbSMSFolders.Items.Clear();
                         }
-                        cmbSMSFolders.Items.Add(strPath);
+                        cmbSMSFolders.Items.Add(strFolderName);
                     }
                     else
                     {
@@ -1248,18 +1248,18 @@ namespace KylixSMSDemo
         private void txtSIMResetTime_DoubleClick(object sender, System.EventArgs e)
         {
             KylixSMS.enumError rc = KylixSMS.enumError.ERR_NONE;
-            int nDummy = 0;
+            int nSIMSent = 0;
             try
             {
                 txtSIMSent.SelectionLength = 0;
                 DateTime ResetTime;
-                rc = objKylix.Device.GetSIMSent(out nDummy, out ResetTime);
+                rc = objKylix.Device.GetSIMSent(out nSIMSent, out ResetTime);
                 ResetTime = DateTime.Now;
                 if (txtSIMResetTime.TextLength > 0)
                 {
                     ResetTime = DateTime.Parse(txtSIMResetTime.Text);
                 }
-                rc = objKylix.Device.ResetSIMSent(nDummy,ResetTime);
+                rc = objKylix.Device.ResetSIMSent(nSIMSent,ResetTime);
                 if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Setting message send counter reset time failed!\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1292,8 +1292,8 @@ namespace KylixSMSDemo
             {
                 txtSIMSent.SelectionLength = 0;
                 int nDummy, nCount;
-                DateTime dummyDateTime;
-                rc = objKylix.Device.GetSIMSent(out nDummy, out dummyDateTime);
+                DateTime ResetTime;
+                rc = objKylix.Device.GetSIMSent(out nDummy, out ResetTime);
                 if (txtSIMSent.Text.Length > 0)
                 {
                     nCount = Convert.ToInt32(txtSIMSent.Text);
@@ -1302,7 +1302,7 @@ namespace KylixSMSDemo
                 {
                     nCount = 0;
                 }
-                rc = objKylix.Device.ResetSIMSent(nCount,dummyDateTime);
+                rc = objKylix.Device.ResetSIMSent(nCount,ResetTime);
                 if (rc != KylixSMS.enumError.ERR_NONE)
                 {
                     MessageBox.Show(this, "Setting message send counter failed!\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1407,8 +1407,8 @@ namespace KylixSMSDemo
 		}
 
 		/// <summary>
-		/// Runs a USSD dialogue. SendUSSD opens it. t_bGSMUSSDConn true means the network expects a
-		/// reply; false means the exchange is over and only the last text is shown.
+		/// Runs a USSD dialogue. SendUSSD opens it. t_bUserActionRequired true means the network
+		/// expects a reply; false means the exchange is over and only the last text is shown.
 		/// </summary>
 		private void btnDialUSSD_Click(object sender, System.EventArgs e)
 		{
@@ -1416,13 +1416,13 @@ namespace KylixSMSDemo
 			Int32 t_nRepeat=0;
 			String t_strUSSD;
 			String t_strUSSDResult;
-			Boolean t_bGSMUSSDConn;
+			Boolean t_bUserActionRequired;
 			FormUSSD objFormUSSD = new FormUSSD();
 
             try
 			{
 			    t_strUSSD = txtUSSD.Text;
-			    rc = objKylix.USSD.SendUSSD(t_strUSSD, out t_strUSSDResult, out t_bGSMUSSDConn, 30);
+			    rc = objKylix.USSD.SendUSSD(t_strUSSD, out t_strUSSDResult, out t_bUserActionRequired, 30);
 			    if (rc != KylixSMS.enumError.ERR_NONE)
 			    {
 			        MessageBox.Show(this, "Sending USSD command failed.\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1434,7 +1434,7 @@ namespace KylixSMSDemo
 			    {
 			        // Once the session has closed, the method returns here and ReleaseUSSD below
 			        // is not reached. An empty final result shows no box.
-			        if (t_bGSMUSSDConn == false)
+			        if (t_bUserActionRequired == false)
 			        {
 			            if(t_strUSSDResult.Length > 0)
 			            {
@@ -1453,7 +1453,7 @@ namespace KylixSMSDemo
 			        {
 			            break;
 			        }
-			        rc = objKylix.USSD.ReplyUSSD(objFormUSSD.txtReply.Text, out t_strUSSDResult, out t_bGSMUSSDConn, 15);
+			        rc = objKylix.USSD.ReplyUSSD(objFormUSSD.txtReply.Text, out t_strUSSDResult, out t_bUserActionRequired, 15);
 			        if (rc != KylixSMS.enumError.ERR_NONE)
 			        {
 			            MessageBox.Show(this, "Sending USSD command \"" + txtUSSD.Text + "\" failed!", strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1488,10 +1488,10 @@ namespace KylixSMSDemo
             
             try
             {
-                KylixSMS.enumSMSCoding smsCodingChar = KylixSMS.enumSMSCoding.GSM;
+                KylixSMS.enumSMSCoding smsCoding = KylixSMS.enumSMSCoding.GSM;
 
-                objKylix.SMS.CountSMSText(txtSMSText.Text, out t_nSMSTotal, out t_nCharLeft, out smsCodingChar);
-                lblSMSCoding.Text = t_nSMSTotal.ToString() + "," + t_nCharLeft.ToString() + "," + smsCodingChar.ToString();
+                objKylix.SMS.CountSMSText(txtSMSText.Text, out t_nSMSTotal, out t_nCharLeft, out smsCoding);
+                lblSMSCoding.Text = t_nSMSTotal.ToString() + "," + t_nCharLeft.ToString() + "," + smsCoding.ToString();
             }
             catch (KylixException kx)
             {
@@ -1692,7 +1692,7 @@ namespace KylixSMSDemo
 		/// Re-enables the set DisableButtons turns off. The queue, file and smart SMS buttons are
 		/// outside this set and stay usable during a direct send.
 		/// </summary>
-		private void EnablueButtons()
+		private void EnableButtons()
 		{
 			btnSendSMS.Enabled = true;
 			btnGetSMSFolders.Enabled = true;
@@ -1714,7 +1714,7 @@ namespace KylixSMSDemo
 		}
 		
 		/// <summary>
-		/// Must list the same controls as EnablueButtons, or a control stays disabled after an
+		/// Must list the same controls as EnableButtons, or a control stays disabled after an
 		/// operation.
 		/// </summary>
 		private void DisableButtons()
@@ -1812,7 +1812,7 @@ namespace KylixSMSDemo
 		            // the check below.
 		            if (e.SMSTotal == 0)
 		            {
-		                EnablueButtons();
+		                EnableButtons();
 		                kmReadingMsg.Close();
 		                MessageBox.Show(this, "There are no messages in this folder.",
 		                    strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1824,7 +1824,7 @@ namespace KylixSMSDemo
 		            // rows are already listed.
 		            if (e.SMSRead == e.SMSTotal)
 		            {
-		                EnablueButtons();
+		                EnableButtons();
 		                kmReadingMsg.Close();
 		            }
 		            // The new row's index is taken before Add, so the sub-items below attach to
