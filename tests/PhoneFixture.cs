@@ -7,10 +7,9 @@ using Xunit;
 namespace TorvaRix.Tests
 {
 	/// <summary>
-	/// One TalreRel for the whole run (each instance unpacks its own engine copy, and the polling
-	/// flag is static), created and set as FormMain.Designer.cs does and connected as
-	/// FormMain.btnConnect_Click does. It keeps every event the component raises until a test
-	/// takes it.
+	/// One TalreRel for the whole run (each instance unpacks its own engine copy), created and set
+	/// as FormMain.Designer.cs does and connected as FormMain.btnConnect_Click does. It keeps every
+	/// event the component raises until a test takes it.
 	/// </summary>
 	public class PhoneFixture : IDisposable
 	{
