@@ -1,7 +1,7 @@
 /* Stand-in for the native GSM engine that TorvaRix embeds as resource GarnovelDll and binds in
  * GarnovelBase.LoadFun. It is not the maker's engine: it simulates, in memory and for the life of
  * the process, one phone that speaks AT commands on port COM3, with its SMS folders, send queue,
- * calls, USSD and events, so that every job of the component and the demo can run without one.
+ * calls, USSD and events, so that everything the component and the demo do can run without one.
  * Strings are UTF-16 (the C# LPWStr); a reply is written in place into the buffer the C# side
  * preset, never past its preset length. Every entry point runs behind one mutex, since the
  * component's event timer calls in from another thread. */

@@ -8,8 +8,8 @@ using E = TorvaRix.TalreRel.enumError;
 namespace TorvaRix.Tests
 {
 	/// <summary>
-	/// One test a job through TalreRel as the demo uses it, then the branches and error paths the
-	/// jobs rest on. The tests share one connected component and run one at a time.
+	/// One test for each thing TalreRel does as the demo uses it, then the branches and error paths
+	/// those rest on. The tests share one connected component and run one at a time.
 	/// </summary>
 	[Collection("phone")]
 	public class TalreRelTests
