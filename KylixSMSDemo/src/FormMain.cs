@@ -383,7 +383,7 @@ namespace KylixSMSDemo
                 km.Close();
                 if (rc != KylixSMS.enumError.ERR_NONE)
                 {
-                    MessageBox.Show(this, "Unable connect to \"" + objKylix.Port.ToString() + "\"\r\r"
+                    MessageBox.Show(this, "Unable connect to \"" + objKylix.Port + "\"\r\r"
                         + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     btnConnect.Text = "Connect";
@@ -415,7 +415,7 @@ namespace KylixSMSDemo
                 btnConnect.Enabled = true;
                 txtManufacture.Enabled = true;
                 btnSearchDevices.Enabled = true;
-                MessageBox.Show(this, "Unable connect to device \"" + objKylix.Port.ToString()
+                MessageBox.Show(this, "Unable connect to device \"" + objKylix.Port
                     + "\".\r\r" + kx.Message, "KylixSMS .NET Component Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
@@ -890,7 +890,7 @@ namespace KylixSMSDemo
             try
             {
                 // The dialog starts in the application folder each time.
-                this.opfvCard.InitialDirectory = System.Windows.Forms.Application.StartupPath.ToString();
+                this.opfvCard.InitialDirectory = System.Windows.Forms.Application.StartupPath;
                 this.opfvCard.Filter = "vCard file (*.vcf)|*.vcf|All files (*.*)|*.*";
                 this.opfvCard.FilterIndex = 1;
                 if (this.opfvCard.ShowDialog() == DialogResult.OK)
@@ -1028,7 +1028,7 @@ namespace KylixSMSDemo
 			Int32 t_nSMSReference = 0;
             try
             {
-                this.opfvCalendar.InitialDirectory = System.Windows.Forms.Application.StartupPath.ToString();
+                this.opfvCalendar.InitialDirectory = System.Windows.Forms.Application.StartupPath;
                 this.opfvCalendar.Filter = "vCalendar file 1.0 (*.vcs)|*.vcs|vCalendar file 2.0 (*.ics)|*.ics|All files (*.*)|*.*";
                 this.opfvCalendar.FilterIndex = 1;
                 if (this.opfvCalendar.ShowDialog() == DialogResult.OK)
@@ -1414,15 +1414,13 @@ namespace KylixSMSDemo
 		{
 			KylixSMS.enumError rc=KylixSMS.enumError.ERR_NONE;
 			Int32 t_nRepeat=0;
-			String t_strUSSD;
 			String t_strUSSDResult;
 			Boolean t_bUserActionRequired;
 			FormUSSD objFormUSSD = new FormUSSD();
 
             try
 			{
-			    t_strUSSD = txtUSSD.Text;
-			    rc = objKylix.USSD.SendUSSD(t_strUSSD, out t_strUSSDResult, out t_bUserActionRequired, 30);
+			    rc = objKylix.USSD.SendUSSD(txtUSSD.Text, out t_strUSSDResult, out t_bUserActionRequired, 30);
 			    if (rc != KylixSMS.enumError.ERR_NONE)
 			    {
 			        MessageBox.Show(this, "Sending USSD command failed.\r\r" + objKylix.GetErrInfo(rc), strAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -32,7 +32,6 @@ namespace TorvaRix
             {
                 int lStatus = 0;
                 string strNumber, strTime;
-                DateTime CallTime = DateTime.Now;
                 // The native side writes into these strings in place, so each must be preallocated
                 // to 64 characters before the call.
                 PreSetStringLen(out strNumber, 64);
@@ -44,9 +43,8 @@ namespace TorvaRix
                 strTime = AutoTrimString(strTime);
                 // DateTime.Parse uses the current culture, so a time text the native side formats
                 // differently throws here and drops into the catch.
-                CallTime = DateTime.Parse(strTime);
+                Args.CallTime = DateTime.Parse(strTime);
                 Args.CallNumber = strNumber;
-                Args.CallTime = CallTime;
                 // Any nonzero status counts as rejected, not just 1.
                 if (lStatus == 0)
                 {
