@@ -22,7 +22,7 @@ namespace TorvaRix.Tests
 			Kylix = new TalreRel(Components);
 			Kylix.AutoDelNewReport = false;
 			Kylix.AutoDelNewSMS = false;
-			Kylix.Baudrate = (TalreRel.enumDevBaudrate)115200;
+			Kylix.Baudrate = TalreRel.enumDevBaudrate.Baudrate_115200;
 			Kylix.Coding = TalreRel.enumSMSCoding.Unicode;
 			Kylix.DeliveryReport = true;
 			Kylix.EnableExceptions = true;

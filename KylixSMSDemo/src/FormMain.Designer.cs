@@ -1654,7 +1654,7 @@ namespace KylixSMSDemo
             // 
             this.objKylix.AutoDelNewReport = false;
             this.objKylix.AutoDelNewSMS = false;
-            this.objKylix.Baudrate = ((TorvaRix.TalreRel.enumDevBaudrate)(115200));
+            this.objKylix.Baudrate = TorvaRix.TalreRel.enumDevBaudrate.Baudrate_115200;
             this.objKylix.Coding = TorvaRix.TalreRel.enumSMSCoding.Unicode;
             this.objKylix.DeliveryReport = true;
             this.objKylix.EnableExceptions = true;

@@ -22,7 +22,7 @@ namespace TorvaRix
 		{
 			// Every slot starts with a placeholder entry so GetSMSFolders can assign fields by
 			// index without a null check; only FolderID 1 to 20 map to a slot.
-			for (int i=0; i<20; i++)
+			for (int i=0; i<SMSFolders.Length; i++)
 			{
 				SMSFolders[i] = new SMSFolderArgs(1, 1, 0, 0, "");
 			}
